@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+public sealed class UndoManager
+{
+    private List<IToggleable> actions;
+    public delegate void ChangedHandler();
+    private ChangedHandler changed;
+
+    public UndoManager()
+    {
+        actions = new List<IToggleable>();
+    }
+
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    public void AddChangedHandler(ChangedHandler value)
+    {
+        changed += value;
+    }
+
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    public void RemoveChangedHandler(ChangedHandler value)
+    {
+        changed -= value;
+    }
+
+    public bool CanUndo()
+    {
+        foreach (IToggleable action in actions)
+        {
+            if (action.IsEnabled() == false)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public bool CanRedo()
+    {
+        foreach (IToggleable action in actions)
+        {
+            if (action.IsEnabled())
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public void Push(IToggleable action)
+    {
+        TrimRedo();
+        action.SetEnabled(false);
+        actions.Add(action);
+        changed();
+    }
+
+    public void Undo()
+    {
+        if (CanUndo())
+        {
+            for (int k = actions.Count - 1; k >= 0; k--)
+            {
+                if (actions[k].IsEnabled() == false)
+                {
+                    actions[k].MarkDirty();
+                    changed();
+                    break;
+                }
+            }
+        }
+    }
+
+    public void Redo()
+    {
+        if (CanRedo())
+        {
+            int k = actions.Count - 1;
+            for (int j = k; j >= 0; j--)
+            {
+                if (actions[j].IsEnabled())
+                {
+                    k--;
+                }
+            }
+            actions[k + 1].Reset();
+        }
+        changed();
+    }
+
+    private void TrimRedo()
+    {
+        int k = 0;
+        foreach (IToggleable action in actions)
+        {
+            if (action.IsEnabled())
+            {
+                k++;
+            }
+        }
+        if (k > 0)
+        {
+            actions.RemoveRange(actions.Count - k, k);
+        }
+        changed();
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+public sealed class DeleteRowAction : ChangeTracker
+{
+    private object[] values;
+    private int rowIndex;
+
+    public DeleteRowAction(DataTable dt, int p)
+        : base(dt)
+    {
+        rowIndex = p;
+        values = new object[FindRow(p).ItemArray.Length];
+
+        FindRow(p).ItemArray.CopyTo(values, 0);
+    }
+
+    public override void MarkDirty()
+    {
+        DataRow row = Table.NewRow();
+        row.ItemArray = values;
+
+        Table.Rows.InsertAt(row, rowIndex);
+        Table.AcceptChanges();
+
+        base.MarkDirty();
+    }
+
+    public override void Reset()
+    {
+        FindRow(rowIndex).Delete();
+        Table.AcceptChanges();
+
+        base.Reset();
+    }
+}
+
+public sealed class AddRowAction : ChangeTracker
+{
+    private object[] values;
+    private int rowIndex;
+
+    public AddRowAction(DataTable dt)
+        : base(dt)
+    {
+        rowIndex = dt.Rows.Count - 1;
+        values = new object[dt.Rows[rowIndex].ItemArray.Length];
+
+        dt.Rows[rowIndex].ItemArray.CopyTo(values, 0);
+    }
+
+    public override void MarkDirty()
+    {
+        Table.Rows[rowIndex].Delete();
+        Table.AcceptChanges();
+
+        base.MarkDirty();
+    }
+
+    public override void Reset()
+    {
+        DataRow row = Table.NewRow();
+        row.ItemArray = this.values;
+
+        Table.Rows.Add(row);
+        Table.AcceptChanges();
+
+        base.Reset();
+    }
+}
