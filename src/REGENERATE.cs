@@ -129,7 +129,7 @@ public abstract class GridColumnBase : IGridBindable
         VisibleFlag = visible;
     }
 
-    public AccountField GetSourceDescriptor()
+    public AccountField GetField()
     {
         return SourceDescriptor;
     }
@@ -402,7 +402,7 @@ public abstract class ChangeTracker : IToggleable
         return null;
     }
 
-    public bool IsDirty()
+    public bool IsEnabled()
     {
         return dirty;
     }

@@ -237,6 +237,10 @@ internal static class StringResolver {
 public interface IToggleable {
   void SetEnabled(bool enabled);
 
+  bool IsEnabled();
+
+  void MarkDirty();
+
   void Reset();
 }
 

@@ -1,0 +1,133 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// Entry dialog on a row. The five boxes stand for these columns, in this order; OK writes them
+/// into the row, Cancel leaves it as it was.
+/// </summary>
+public partial class DataEntryForm
+{
+    protected static readonly AccountField[] Columns = new AccountField[]
+    {
+        AccountField.Account,
+        AccountField.AccountID,
+        AccountField.Login,
+        AccountField.Password,
+        AccountField.WebSite
+    };
+
+    private void InitializeComponent()
+    {
+        keyLabel = new Label();
+        firstValueLabel = new Label();
+        secondValueLabel = new Label();
+        thirdValueLabel = new Label();
+        fourthValueLabel = new Label();
+        KeyBox = new TextBox();
+        FirstValueBox = new TextBox();
+        SecondValueBox = new TextBox();
+        ThirdValueBox = new TextBox();
+        FourthValueBox = new TextBox();
+        okButton = new Button();
+        cancelButton = new Button();
+        SuspendLayout();
+        Label[] labels = new Label[] { keyLabel, firstValueLabel, secondValueLabel, thirdValueLabel, fourthValueLabel };
+        TextBox[] boxes = GetBoxes();
+        for (int i = 0; i < boxes.Length; i++)
+        {
+            labels[i].AutoSize = true;
+            labels[i].Location = new Point(12, 15 + i * 26);
+            labels[i].Text = Columns[i].ToString();
+            boxes[i].Location = new Point(90, 12 + i * 26);
+            boxes[i].Size = new Size(180, 20);
+            boxes[i].TabIndex = i;
+            Controls.Add(labels[i]);
+            Controls.Add(boxes[i]);
+        }
+        ThirdValueBox.UseSystemPasswordChar = true;
+        okButton.Location = new Point(114, 146);
+        okButton.Name = "okButton";
+        okButton.Size = new Size(75, 23);
+        okButton.TabIndex = 5;
+        okButton.Text = "OK";
+        okButton.UseVisualStyleBackColor = true;
+        okButton.Click += new EventHandler(OnOkClick);
+        cancelButton.DialogResult = DialogResult.Cancel;
+        cancelButton.Location = new Point(195, 146);
+        cancelButton.Name = "cancelButton";
+        cancelButton.Size = new Size(75, 23);
+        cancelButton.TabIndex = 6;
+        cancelButton.Text = "Cancel";
+        cancelButton.UseVisualStyleBackColor = true;
+        AutoScaleDimensions = new SizeF(6F, 13F);
+        AutoScaleMode = AutoScaleMode.Font;
+        CancelButton = cancelButton;
+        ClientSize = new Size(282, 181);
+        Controls.Add(okButton);
+        Controls.Add(cancelButton);
+        FormBorderStyle = FormBorderStyle.FixedDialog;
+        MaximizeBox = false;
+        MinimizeBox = false;
+        Name = "DataEntryForm";
+        ShowInTaskbar = false;
+        StartPosition = FormStartPosition.CenterParent;
+        Text = "Add entry";
+        ResumeLayout(false);
+        PerformLayout();
+    }
+
+    protected TextBox[] GetBoxes()
+    {
+        return new TextBox[] { KeyBox, FirstValueBox, SecondValueBox, ThirdValueBox, FourthValueBox };
+    }
+
+    public void SetSettings(Settings2 value)
+    {
+        Item = value;
+    }
+
+    public void SetRow(DataRow value)
+    {
+        Row = value;
+    }
+
+    public DataRow GetRow()
+    {
+        return Row;
+    }
+
+    private void OnOkClick(object o, EventArgs args)
+    {
+        TextBox[] boxes = GetBoxes();
+        for (int i = 0; i < boxes.Length; i++)
+        {
+            Row[Columns[i].ToString()] = boxes[i].Text;
+        }
+        DialogResult = DialogResult.OK;
+        Close();
+    }
+}
+
+/// <summary>
+/// The entry dialog on an existing row: it opens showing the row's current values.
+/// </summary>
+public sealed partial class DerivedEntryForm
+{
+    private void InitializeComponent()
+    {
+        Name = "DerivedEntryForm";
+        Text = "Edit entry";
+        Load += new EventHandler(OnFormLoad);
+    }
+
+    private void OnFormLoad(object o, EventArgs args)
+    {
+        TextBox[] boxes = GetBoxes();
+        for (int i = 0; i < boxes.Length; i++)
+        {
+            boxes[i].Text = Row[Columns[i].ToString()].ToString();
+        }
+    }
+}
