@@ -51,7 +51,7 @@ public class LicenceTests : IDisposable
         {
             File.Delete(Placeholder.TrialFile);
         }
-        else
+        else if (Directory.Exists(Path.GetDirectoryName(Placeholder.TrialFile)))
         {
             Directory.Delete(Path.GetDirectoryName(Placeholder.TrialFile), true);
         }
