@@ -164,6 +164,7 @@ sealed class AboutForm : Form
 		OptionsDialog dialog = new OptionsDialog();
 		dialog.SetSettings( context );
 		dialog.ShowDialog( this );
+		dialog.Dispose();
 	}
 
     /// <summary>

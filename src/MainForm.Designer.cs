@@ -971,6 +971,7 @@ public sealed class MainForm : Form
         AboutForm aboutForm = new AboutForm();
         aboutForm.SetContext(iOptions);
         aboutForm.ShowDialog(this);
+        aboutForm.Dispose();
     }
     private void toolStripButtonWebsite_Click(object sender, EventArgs e)
     {
@@ -986,6 +987,7 @@ public sealed class MainForm : Form
             dataGridViewEntries.Refresh();
             TopMost = iOptions.GetShowStatusBar();
         }
+        optionsForm.Dispose();
     }
     private void SetMenuLabels()
     {
@@ -1228,11 +1230,11 @@ public sealed class MainForm : Form
         {
             if (row.RowState == DataRowState.Detached)
             {
-                return;
+                continue;
             }
             if (row.RowState == DataRowState.Deleted)
             {
-                return;
+                continue;
             }
             if (row[StringResolver.ResolveString(1318548393)].ToString() == GetCurrentlySelectedEntryId())
             {
@@ -1344,6 +1346,10 @@ public sealed class MainForm : Form
         string password = string.Empty;
         foreach (DataRow row in data.Rows)
         {
+            if (row.RowState == DataRowState.Deleted)
+            {
+                continue;
+            }
             if (row[StringResolver.ResolveString(1318548393)].ToString() == GetCurrentlySelectedEntryId())
             {
                 password = row[4].ToString();

@@ -394,6 +394,10 @@ public abstract class ChangeTracker : IToggleable
     {
         foreach (DataRow row in Table.Rows)
         {
+            if (row.RowState == DataRowState.Deleted)
+            {
+                continue;
+            }
             if (row[StringResolver.ResolveString(1318548393)].ToString() == databaseId.ToString())
             {
                 return row;

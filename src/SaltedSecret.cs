@@ -197,14 +197,15 @@ public sealed class SaltedSecret
 
 		try
 		{
-			XmlReader xmlReader = XmlReader.Create( dataFile );
+			using( XmlReader xmlReader = XmlReader.Create( dataFile ) )
+			{
+				xmlReader.ReadStartElement( "XMLPasswordSetup" );
+				setupValue = xmlReader.ReadElementString(
+					"MasterPasswordSalt" );
+				xmlReader.Close();
 
-			xmlReader.ReadStartElement( "XMLPasswordSetup" );
-			setupValue = xmlReader.ReadElementString(
-				"MasterPasswordSalt" );
-			xmlReader.Close();
-
-			return setupValue;
+				return setupValue;
+			}
 		}
 
 		catch( Exception e )
@@ -227,15 +228,16 @@ public sealed class SaltedSecret
 
 		try
 		{
-			XmlReader xmlReader = XmlReader.Create( dataFile );
+			using( XmlReader xmlReader = XmlReader.Create( dataFile ) )
+			{
+				xmlReader.ReadStartElement( "XMLPasswordSetup" );
+				xmlReader.ReadElementString( "MasterPasswordSalt" );
+				setupValue = xmlReader.ReadElementString(
+					"MasterPasswordEncryptB64" );
+				xmlReader.Close();
 
-			xmlReader.ReadStartElement( "XMLPasswordSetup" );
-			xmlReader.ReadElementString( "MasterPasswordSalt" );
-			setupValue = xmlReader.ReadElementString(
-				"MasterPasswordEncryptB64" );
-			xmlReader.Close();
-
-			return setupValue;
+				return setupValue;
+			}
 		}
 
 		catch( Exception e )

@@ -54,7 +54,7 @@ public sealed class UndoManager
         TrimRedo();
         action.SetEnabled(false);
         actions.Add(action);
-        changed();
+        changed?.Invoke();
     }
 
     public void Undo()
@@ -66,7 +66,7 @@ public sealed class UndoManager
                 if (actions[k].IsEnabled() == false)
                 {
                     actions[k].MarkDirty();
-                    changed();
+                    changed?.Invoke();
                     break;
                 }
             }
@@ -87,7 +87,7 @@ public sealed class UndoManager
             }
             actions[k + 1].Reset();
         }
-        changed();
+        changed?.Invoke();
     }
 
     private void TrimRedo()
@@ -104,6 +104,6 @@ public sealed class UndoManager
         {
             actions.RemoveRange(actions.Count - k, k);
         }
-        changed();
+        changed?.Invoke();
     }
 }

@@ -11,6 +11,8 @@ public sealed class EntryStore
     private IDataProtector protector;
     private Settings2 settings;
     private bool dirty;
+    // the table does not hold the whole data file, so Save must not write over it
+    private bool incomplete;
 
     public EntryStore(DataTable dataTable, Settings2 value)
     {
@@ -50,41 +52,43 @@ public sealed class EntryStore
         char[] charArray = settings.GetAccountName().ToCharArray();
         SaltedSecret secret = new SaltedSecret(charArray);
 
-        XmlWriter xw = XmlWriter.Create(file);
-
-        xw.WriteStartDocument();
-        xw.WriteStartElement(StringResolver.ResolveString(1318548306));
-        xw.WriteElementString(StringResolver.ResolveString(1318548319), secret.GetSaltText());
-        xw.WriteElementString(StringResolver.ResolveString(1318548325), secret.GetHashText());
-        xw.WriteStartElement(StringResolver.ResolveString(1318550019));
-
-        stream.Position = 0;
-
-        byte[] buffer = new byte[64];
-        int num;
-        while ((num = stream.Read(buffer, 0, 64)) > 0)
+        using (XmlWriter xw = XmlWriter.Create(file))
         {
-            xw.WriteBase64(buffer, 0, num);
+            xw.WriteStartDocument();
+            xw.WriteStartElement(StringResolver.ResolveString(1318548306));
+            xw.WriteElementString(StringResolver.ResolveString(1318548319), secret.GetSaltText());
+            xw.WriteElementString(StringResolver.ResolveString(1318548325), secret.GetHashText());
+            xw.WriteStartElement(StringResolver.ResolveString(1318550019));
+
+            stream.Position = 0;
+
+            byte[] buffer = new byte[64];
+            int num;
+            while ((num = stream.Read(buffer, 0, 64)) > 0)
+            {
+                xw.WriteBase64(buffer, 0, num);
+            }
+            xw.Flush();
+            xw.Close();
         }
-        xw.Flush();
-        xw.Close();
     }
 
     private Stream ReadContainer(string file)
     {
         Stream result = new MemoryStream();
 
-        XmlReader reader = XmlReader.Create(file);
-
-        reader.ReadToFollowing(StringResolver.ResolveString(1318550019));
-        byte[] array = new byte[64];
-        int num;
-        while ((num = reader.ReadElementContentAsBase64(array, 0, 64)) > 0)
+        using (XmlReader reader = XmlReader.Create(file))
         {
-            result.Write(array, 0, num);
-        }
+            reader.ReadToFollowing(StringResolver.ResolveString(1318550019));
+            byte[] array = new byte[64];
+            int num;
+            while ((num = reader.ReadElementContentAsBase64(array, 0, 64)) > 0)
+            {
+                result.Write(array, 0, num);
+            }
 
-        reader.Close();
+            reader.Close();
+        }
         return result;
     }
 
@@ -106,6 +110,10 @@ public sealed class EntryStore
 
     public void Save()
     {
+        if (incomplete)
+        {
+            throw new InvalidOperationException("The data file was not read whole and is not saved over: " + settings.GetDataFilePath());
+        }
         SaveToFile(settings.GetDataFilePath());
     }
 
@@ -130,11 +138,13 @@ public sealed class EntryStore
             Stream dStream = protector.Decrypt(testMS);
 
             table.Clear();
+            incomplete = true;
             if (dStream.Length > 0)
             {
                 dStream.Position = 0;
                 table.ReadXml(dStream);
             }
+            incomplete = false;
 
             dStream.Close();
 
@@ -148,6 +158,7 @@ public sealed class EntryStore
 
     public void Open()
     {
+        incomplete = File.Exists(settings.GetDataFilePath());
         LoadFromFile(settings.GetAccountName(), settings.GetDataFilePath());
     }
 
@@ -179,6 +190,10 @@ public sealed class EntryStore
         form.SetSettings(settings);
         foreach (DataRow row in table.Rows)
         {
+            if (row.RowState == DataRowState.Deleted)
+            {
+                continue;
+            }
             if (row[StringResolver.ResolveString(1318548393)].ToString() == value.ToString())
             {
                 form.SetRow(row);
@@ -207,6 +222,10 @@ public sealed class EntryStore
 
         foreach (DataRow row in table.Rows)
         {
+            if (row.RowState == DataRowState.Deleted)
+            {
+                continue;
+            }
             if (row[StringResolver.ResolveString(1318548393)].ToString() == value.ToString())
             {
                 row.Delete();

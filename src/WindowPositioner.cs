@@ -15,7 +15,7 @@ sealed class WindowPositioner
 	public static void PositionBottomRight( Form me )
 	{
 		me.Location = new System.Drawing.Point( 
-			Screen.PrimaryScreen.WorkingArea.Width - me.Width,
-			Screen.PrimaryScreen.WorkingArea.Height - me.Height );
+			Screen.PrimaryScreen.WorkingArea.Right - me.Width,
+			Screen.PrimaryScreen.WorkingArea.Bottom - me.Height );
 	}
 }

@@ -60,6 +60,21 @@ public class UndoTests
     }
 
     [Fact]
+    public void UndoAndRedoWorkWithNoChangeHandler()
+    {
+        UndoManager bare = new UndoManager();
+        table.Rows.Add(null, "mail");
+        table.AcceptChanges();
+        bare.Push(new AddRowAction(table));
+        Assert.True(bare.CanUndo());
+
+        bare.Undo();
+        Assert.Equal(0, table.Rows.Count);
+        bare.Redo();
+        Assert.Equal(1, table.Rows.Count);
+    }
+
+    [Fact]
     public void PushAfterUndoDropsTheRedo()
     {
         AddRow("mail");

@@ -308,7 +308,8 @@ public sealed class PasswordPromptForm : Form {
                 passwordTextBox.Focus();
                 passwordTextBox.SelectAll();
             }
-        } catch {
+        } catch (Exception ex) {
+            MessageBox.Show(ex.Message);
         }
     }
 
