@@ -7,8 +7,16 @@ using System.Text;
 /// Encrypts and decrypts the data file's stream with Algorithm, under a key derived from the
 /// master password's text held in Key.
 /// </summary>
-public abstract partial class CipherBase
+public abstract class CipherBase : IDataProtector
 {
+    protected System.Security.Cryptography.SymmetricAlgorithm Algorithm;
+    protected string Key = StringResolver.ResolveString(1318549106);
+
+    public CipherBase(string key)
+    {
+        Key = key;
+    }
+
     public string ReadText()
     {
         return Key;

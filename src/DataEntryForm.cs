@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -7,8 +8,41 @@ using System.Windows.Forms;
 /// Entry dialog on a row. The five boxes stand for these columns, in this order; OK writes them
 /// into the row, Cancel leaves it as it was.
 /// </summary>
-public partial class DataEntryForm
+public class DataEntryForm : Form
 {
+    private IContainer components;
+
+    protected TextBox KeyBox;
+    private Button okButton;
+    private Button cancelButton;
+    protected TextBox FirstValueBox;
+    protected TextBox SecondValueBox;
+    protected TextBox ThirdValueBox;
+    private Label keyLabel;
+    private Label firstValueLabel;
+    private Label secondValueLabel;
+    private Label thirdValueLabel;
+    private Label fourthValueLabel;
+    protected TextBox FourthValueBox;
+
+    protected DataRow Row;
+    protected Settings2 Item;
+
+    public DataEntryForm()
+    {
+        InitializeComponent();
+        KeyBox.Focus();
+    }
+
+    protected override void Dispose(bool flag)
+    {
+        if (flag && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(flag);
+    }
+
     protected static readonly AccountField[] Columns = new AccountField[]
     {
         AccountField.Account,
@@ -107,27 +141,5 @@ public partial class DataEntryForm
         }
         DialogResult = DialogResult.OK;
         Close();
-    }
-}
-
-/// <summary>
-/// The entry dialog on an existing row: it opens showing the row's current values.
-/// </summary>
-public sealed partial class DerivedEntryForm
-{
-    private void InitializeComponent()
-    {
-        Name = "DerivedEntryForm";
-        Text = "Edit entry";
-        Load += new EventHandler(OnFormLoad);
-    }
-
-    private void OnFormLoad(object o, EventArgs args)
-    {
-        TextBox[] boxes = GetBoxes();
-        for (int i = 0; i < boxes.Length; i++)
-        {
-            boxes[i].Text = Row[Columns[i].ToString()].ToString();
-        }
     }
 }

@@ -1,5 +1,110 @@
-internal static partial class IntegrityGuard {
-    private sealed partial class KeyState {
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+
+internal static class IntegrityGuard {
+    private static KeyState keyState = new KeyState();
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static long ComputeKey() {
+        if (Assembly.GetCallingAssembly() != typeof(IntegrityGuard).Assembly || !IsTrustedCaller()) {
+            return 5038234971328056794L;
+        }
+        long key;
+        KeyState syncRoot;
+        Monitor.Enter((object) (syncRoot = keyState));
+        try {
+            key = keyState.pe();
+            if (key == 0L) {
+                Assembly assembly = Assembly.GetExecutingAssembly();
+                List<byte> buffer = new List<byte>();
+                AssemblyName name;
+                try {
+                    name = assembly.GetName();
+                } catch {
+                    name = new AssemblyName(assembly.FullName);
+                }
+                byte[] token = name.GetPublicKeyToken();
+                if (token != null && token.Length == 0) {
+                    token = null;
+                }
+                if (token != null) {
+                    buffer.AddRange(token);
+                }
+                buffer.AddRange(Encoding.Unicode.GetBytes(name.Name));
+                int ownToken = GetMetadataToken(typeof(IntegrityGuard));
+                int markerToken = TokenMarkerOne.pi();
+                buffer.Add((byte) (ownToken >> 24));
+                buffer.Add((byte) (markerToken >> 16));
+                buffer.Add((byte) (ownToken >> 8));
+                buffer.Add((byte) markerToken);
+                buffer.Add((byte) (ownToken >> 16));
+                buffer.Add((byte) (markerToken >> 8));
+                buffer.Add((byte) ownToken);
+                buffer.Add((byte) (markerToken >> 24));
+                int count = buffer.Count;
+                ulong hash = 0ul;
+                for (int i = 0; i != count; i++) {
+                    hash += buffer[i];
+                    hash += hash << 20;
+                    hash ^= hash >> 12;
+                    buffer[i] = 0;
+                }
+                hash += hash << 6;
+                hash ^= hash >> 22;
+                hash += hash << 30;
+                key = (long) hash;
+                key ^= 1170261934921171542L;
+                keyState.pe(key);
+            }
+        } finally {
+            Monitor.Exit((object) syncRoot);
+        }
+        return key;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static bool IsTrustedCaller() {
+        if (!CheckCallerFrame()) {
+            return false;
+        }
+        return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static bool CheckCallerFrame() {
+        StackTrace trace = new StackTrace();
+        StackFrame frame = trace.GetFrame(3);
+        MethodBase method = frame == null ? null : frame.GetMethod();
+        Type callerType = method == null ? null : method.DeclaringType;
+        if (callerType == typeof(RuntimeMethodHandle)) {
+            return false;
+        }
+        if (callerType == null) {
+            return false;
+        }
+        if (callerType.Assembly != typeof(IntegrityGuard).Assembly) {
+            return false;
+        }
+        return true;
+    }
+
+    private static int GetMetadataToken(Type type) {
+        return type.MetadataToken;
+    }
+
+    private sealed class KeyState {
+        private int pc;
+        private int pd;
+
+        internal KeyState() {
+            pe(0L);
+        }
+
         internal long pe() {
             return (long) (uint) pc | (long) pd << 32;
         }
@@ -10,7 +115,10 @@ internal static partial class IntegrityGuard {
         }
     }
 
-    private sealed partial class TokenMarkerOne {
+    private sealed class TokenMarkerOne {
+        public TokenMarkerOne() {
+        }
+
         internal static int pi() {
             return GetMetadataToken(typeof(TokenMarkerOne));
         }

@@ -1,0 +1,8 @@
+public enum AccountField {
+  ID,
+  AccountID,
+  Account,
+  Login,
+  Password,
+  WebSite
+}

@@ -1,0 +1,7 @@
+internal sealed class DefaultGridColumn : GridColumnBase
+{
+    public DefaultGridColumn(AccountField valueEnum)
+        : base(valueEnum)
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+
+namespace Passwords_Base.Properties {
+    [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
+    internal sealed class Settings : ApplicationSettingsBase {
+        private static Settings defaultInstance = (Settings) ApplicationSettingsBase.Synchronized(new Settings());
+
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+    }
+}
