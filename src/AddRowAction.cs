@@ -14,15 +14,15 @@ public sealed class AddRowAction : ChangeTracker
         dt.Rows[rowIndex].ItemArray.CopyTo(values, 0);
     }
 
-    public override void MarkDirty()
+    public override void Undo()
     {
         Table.Rows[rowIndex].Delete();
         Table.AcceptChanges();
 
-        base.MarkDirty();
+        base.Undo();
     }
 
-    public override void Reset()
+    public override void Redo()
     {
         DataRow row = Table.NewRow();
         row.ItemArray = this.values;
@@ -30,6 +30,6 @@ public sealed class AddRowAction : ChangeTracker
         Table.Rows.Add(row);
         Table.AcceptChanges();
 
-        base.Reset();
+        base.Redo();
     }
 }

@@ -3,7 +3,7 @@ using System.Data;
 public abstract class ChangeTracker : IToggleable
 {
     protected DataTable Table;
-    private bool dirty = false;
+    private bool undone = false;
 
     public ChangeTracker(DataTable dt)
     {
@@ -26,23 +26,23 @@ public abstract class ChangeTracker : IToggleable
         return null;
     }
 
-    public bool IsEnabled()
+    public bool IsUndone()
     {
-        return dirty;
+        return undone;
     }
 
-    public void SetEnabled(bool dirtyValue)
+    public void SetUndone(bool value)
     {
-        dirty = dirtyValue;
+        undone = value;
     }
 
-    public virtual void MarkDirty()
+    public virtual void Undo()
     {
-        dirty = true;
+        undone = true;
     }
 
-    public virtual void Reset()
+    public virtual void Redo()
     {
-        dirty = false;
+        undone = false;
     }
 }

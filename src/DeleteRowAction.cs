@@ -3,33 +3,33 @@ using System.Data;
 public sealed class DeleteRowAction : ChangeTracker
 {
     private object[] values;
-    private int rowIndex;
+    private int rowId;
 
-    public DeleteRowAction(DataTable dt, int p)
+    public DeleteRowAction(DataTable dt, int id)
         : base(dt)
     {
-        rowIndex = p;
-        values = new object[FindRow(p).ItemArray.Length];
+        rowId = id;
+        values = new object[FindRow(id).ItemArray.Length];
 
-        FindRow(p).ItemArray.CopyTo(values, 0);
+        FindRow(id).ItemArray.CopyTo(values, 0);
     }
 
-    public override void MarkDirty()
+    public override void Undo()
     {
         DataRow row = Table.NewRow();
         row.ItemArray = values;
 
-        Table.Rows.InsertAt(row, rowIndex);
+        Table.Rows.InsertAt(row, rowId);
         Table.AcceptChanges();
 
-        base.MarkDirty();
+        base.Undo();
     }
 
-    public override void Reset()
+    public override void Redo()
     {
-        FindRow(rowIndex).Delete();
+        FindRow(rowId).Delete();
         Table.AcceptChanges();
 
-        base.Reset();
+        base.Redo();
     }
 }

@@ -1,9 +1,9 @@
 public interface IToggleable {
-  void SetEnabled(bool enabled);
+  void SetUndone(bool undone);
 
-  bool IsEnabled();
+  bool IsUndone();
 
-  void MarkDirty();
+  void Undo();
 
-  void Reset();
+  void Redo();
 }

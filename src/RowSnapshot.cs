@@ -22,17 +22,17 @@ public sealed class RowSnapshot : ChangeTracker
         row.ItemArray.CopyTo(snapshotValues, 0);
     }
 
-    public override void MarkDirty()
+    public override void Undo()
     {
         FindRow(rowId).ItemArray = originalValues;
         Table.AcceptChanges();
-        base.MarkDirty();
+        base.Undo();
     }
 
-    public override void Reset()
+    public override void Redo()
     {
         FindRow(rowId).ItemArray = snapshotValues;
         Table.AcceptChanges();
-        base.Reset();
+        base.Redo();
     }
 }

@@ -29,7 +29,7 @@ public sealed class UndoManager
     {
         foreach (IToggleable action in actions)
         {
-            if (action.IsEnabled() == false)
+            if (action.IsUndone() == false)
             {
                 return true;
             }
@@ -41,7 +41,7 @@ public sealed class UndoManager
     {
         foreach (IToggleable action in actions)
         {
-            if (action.IsEnabled())
+            if (action.IsUndone())
             {
                 return true;
             }
@@ -52,7 +52,7 @@ public sealed class UndoManager
     public void Push(IToggleable action)
     {
         TrimRedo();
-        action.SetEnabled(false);
+        action.SetUndone(false);
         actions.Add(action);
         changed?.Invoke();
     }
@@ -63,9 +63,9 @@ public sealed class UndoManager
         {
             for (int k = actions.Count - 1; k >= 0; k--)
             {
-                if (actions[k].IsEnabled() == false)
+                if (actions[k].IsUndone() == false)
                 {
-                    actions[k].MarkDirty();
+                    actions[k].Undo();
                     changed?.Invoke();
                     break;
                 }
@@ -80,12 +80,12 @@ public sealed class UndoManager
             int k = actions.Count - 1;
             for (int j = k; j >= 0; j--)
             {
-                if (actions[j].IsEnabled())
+                if (actions[j].IsUndone())
                 {
                     k--;
                 }
             }
-            actions[k + 1].Reset();
+            actions[k + 1].Redo();
         }
         changed?.Invoke();
     }
@@ -95,7 +95,7 @@ public sealed class UndoManager
         int k = 0;
         foreach (IToggleable action in actions)
         {
-            if (action.IsEnabled())
+            if (action.IsUndone())
             {
                 k++;
             }
