@@ -49,7 +49,7 @@ public sealed class EntryStore
 
     private void WriteContainer(Stream stream, string file)
     {
-        char[] charArray = settings.GetAccountName().ToCharArray();
+        char[] charArray = settings.GetMasterPassword().ToCharArray();
         SaltedSecret secret = new SaltedSecret(charArray);
 
         using (XmlWriter xw = XmlWriter.Create(file))
@@ -94,7 +94,7 @@ public sealed class EntryStore
 
     public void SaveToFile(string filename)
     {
-        protector = new TripleDesCipher(settings.GetAccountName());
+        protector = new TripleDesCipher(settings.GetMasterPassword());
 
         Stream ms = new MemoryStream();
         table.WriteXml(ms);
@@ -159,7 +159,7 @@ public sealed class EntryStore
     public void Open()
     {
         incomplete = File.Exists(settings.GetDataFilePath());
-        LoadFromFile(settings.GetAccountName(), settings.GetDataFilePath());
+        LoadFromFile(settings.GetMasterPassword(), settings.GetDataFilePath());
     }
 
     public void AddEntry(Form f)

@@ -1106,26 +1106,26 @@ public sealed class MainForm : Form
         {
             return;
         }
-        string fileName = null;
-        string encryptionKey = null;
+        string salt = null;
+        string hash = null;
         try
         {
-            fileName = SaltedSecret.ReadFirstXmlValue(filePath);
-            encryptionKey = SaltedSecret.ReadSecondXmlValue(filePath);
-            SaltedSecret fileDecrypter = new SaltedSecret(fileName, encryptionKey);
-            if (fileDecrypter.Verify(iOptions.GetAccountName().ToCharArray()))
+            salt = SaltedSecret.ReadSalt(filePath);
+            hash = SaltedSecret.ReadHash(filePath);
+            SaltedSecret secret = new SaltedSecret(salt, hash);
+            if (secret.Verify(iOptions.GetMasterPassword().ToCharArray()))
             {
-                entryControl.LoadFromFile(iOptions.GetAccountName(), filePath);
+                entryControl.LoadFromFile(iOptions.GetMasterPassword(), filePath);
                 entryControl.SetDirty(true);
             }
             else
             {
                 PasswordPromptForm passwordWindow = new PasswordPromptForm();
-                passwordWindow.SetAccountStore(iOptions);
+                passwordWindow.SetSettings(iOptions);
                 if (passwordWindow.ShowDialog() == DialogResult.OK)
                 {
-                    iOptions.SetAccountName(passwordWindow.GetEnteredPassword());
-                    entryControl.LoadFromFile(iOptions.GetAccountName(), filePath);
+                    iOptions.SetMasterPassword(passwordWindow.GetEnteredPassword());
+                    entryControl.LoadFromFile(iOptions.GetMasterPassword(), filePath);
                     entryControl.SetDirty(true);
                 }
                 else

@@ -13,7 +13,7 @@ public sealed class PasswordChangeForm : Form
     private TextBox passwordBox;
     private TextBox confirmBox;
     private Label confirmLabel;
-    private Settings2 account;
+    private Settings2 settings;
     private string emptyMessage = StringResolver.ResolveString(1318548604);
     private string mismatchMessage = StringResolver.ResolveString(1318548509);
 
@@ -118,14 +118,14 @@ public sealed class PasswordChangeForm : Form
         PerformLayout();
     }
 
-    public Settings2 GetAccount()
+    public Settings2 GetSettings()
     {
-        return account;
+        return settings;
     }
 
-    public void SetAccount(Settings2 dbm)
+    public void SetSettings(Settings2 value)
     {
-        account = dbm;
+        settings = value;
     }
 
     private void OnGoClick(object o, EventArgs args)
@@ -142,7 +142,7 @@ public sealed class PasswordChangeForm : Form
         }
         else
         {
-            account.SetAccountName(passwordBox.Text);
+            settings.SetMasterPassword(passwordBox.Text);
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -168,7 +168,7 @@ public sealed class PasswordChangeForm : Form
     {
         try
         {
-            System.Xml.XmlReader reader = System.Xml.XmlReader.Create(StringResolver.ResolveString(1318549155) + account.GetLastDataFile());
+            System.Xml.XmlReader reader = System.Xml.XmlReader.Create(StringResolver.ResolveString(1318549155) + settings.GetLastDataFile());
             reader.ReadToFollowing(StringResolver.ResolveString(1318548439));
             newPasswordLabel.Text = reader.ReadString();
             reader.ReadToFollowing(StringResolver.ResolveString(1318548428));

@@ -6,7 +6,7 @@ using System.Xml;
 
 public sealed class PasswordPromptForm : Form {
     private MessageForm messageForm;
-    private Settings2 accountStore;
+    private Settings2 settings;
     private string enteredPassword;
     private IContainer components;
     private TextBox passwordTextBox;
@@ -29,12 +29,12 @@ public sealed class PasswordPromptForm : Form {
         messageForm = new MessageForm();
     }
 
-    public Settings2 GetAccountStore() {
-        return accountStore;
+    public Settings2 GetSettings() {
+        return settings;
     }
 
-    public void SetAccountStore(Settings2 value) {
-        accountStore = value;
+    public void SetSettings(Settings2 value) {
+        settings = value;
     }
 
     public string GetEnteredPassword() {
@@ -51,10 +51,10 @@ public sealed class PasswordPromptForm : Form {
         string salt = null;
         string hash = null;
         try {
-            salt = SaltedSecret.ReadFirstXmlValue(accountStore.GetDataFilePath());
-            hash = SaltedSecret.ReadSecondXmlValue(accountStore.GetDataFilePath());
-            if (accountStore != null) {
-                accountStore.SetAccountName(passwordTextBox.Text);
+            salt = SaltedSecret.ReadSalt(settings.GetDataFilePath());
+            hash = SaltedSecret.ReadHash(settings.GetDataFilePath());
+            if (settings != null) {
+                settings.SetMasterPassword(passwordTextBox.Text);
             }
             enteredPassword = passwordTextBox.Text;
             SaltedSecret secret = new SaltedSecret(salt, hash);
@@ -74,7 +74,7 @@ public sealed class PasswordPromptForm : Form {
 
     private void PasswordPromptForm_Load(object sender, EventArgs e) {
         try {
-            XmlReader reader = XmlReader.Create(StringResolver.ResolveString(1318549155) + accountStore.GetLastDataFile());
+            XmlReader reader = XmlReader.Create(StringResolver.ResolveString(1318549155) + settings.GetLastDataFile());
             reader.ReadToFollowing(StringResolver.ResolveString(1318550000));
             warningTitle = reader.ReadString();
             reader.ReadToFollowing(StringResolver.ResolveString(1318549991));

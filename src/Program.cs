@@ -108,7 +108,7 @@ static class Program
 	static void DialogSetupMasterPassword( Settings2 appData )
 	{
 		PasswordChangeForm setupForm = new PasswordChangeForm();
-		setupForm.SetAccount( appData );
+		setupForm.SetSettings( appData );
 		if( setupForm.ShowDialog() == System.Windows.Forms.DialogResult.OK )
 		{
 			// call main form
@@ -145,7 +145,7 @@ static class Program
 	{
 		// load master password dialog process
 		PasswordPromptForm masterPasswordPopup = new PasswordPromptForm();
-		masterPasswordPopup.SetAccountStore( appData );
+		masterPasswordPopup.SetSettings( appData );
 		
 		// if form loaded (data encryption works)
 		// run main form

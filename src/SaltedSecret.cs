@@ -11,19 +11,19 @@ public sealed class SaltedSecret
 {
 	// salt and password
 	byte[] m_salt,
-		   m_encrypt;
+		   m_hash;
 
 	/// <summary>
 	/// constructor to setup salt and hashed password
 	/// from setup data
 	/// </summary>
 	/// <param name="salt"></param>
-	/// <param name="encrypt"></param>
-	public SaltedSecret( byte[] salt, byte[] encrypt )
+	/// <param name="hash"></param>
+	public SaltedSecret( byte[] salt, byte[] hash )
 	{
 		// sort out data
 		m_salt = (byte[]) salt.Clone();
-		m_encrypt = (byte[]) encrypt.Clone();
+		m_hash = (byte[]) hash.Clone();
 	}
 
 	/// <summary>
@@ -31,12 +31,12 @@ public sealed class SaltedSecret
 	/// from imported data
 	/// </summary>
 	/// <param name="salt"></param>
-	/// <param name="encrypt"></param>
-	public SaltedSecret( string salt, string encrypt )
+	/// <param name="hash"></param>
+	public SaltedSecret( string salt, string hash )
 	{
 		// sort out data
 		m_salt = Convert.FromBase64String( salt );
-		m_encrypt = Convert.FromBase64String( encrypt );
+		m_hash = Convert.FromBase64String( hash );
 	}
 
     /// <summary>
@@ -46,7 +46,7 @@ public sealed class SaltedSecret
     public SaltedSecret( char[] password )
     {
         m_salt = GenerateSalt( 6 ); // multiple of 3 to stop == appearing when converted to Base64
-        m_encrypt = EncryptPassword( password );
+        m_hash = HashPassword( password );
     }
 
 	/// <summary>
@@ -75,8 +75,8 @@ public sealed class SaltedSecret
 	/// <returns></returns>
 	public string GetHashText()
 	{
-		// return encrypt
-		return Convert.ToBase64String( m_encrypt );
+		// return hash
+		return Convert.ToBase64String( m_hash );
 	}
 
 	/// <summary>
@@ -85,8 +85,8 @@ public sealed class SaltedSecret
 	/// <returns></returns>
 	public byte[] GetHash()
 	{
-		// return encrypt
-		return (byte[])m_encrypt.Clone();
+		// return hash
+		return (byte[])m_hash.Clone();
 	}
 
 	/// <summary>
@@ -97,14 +97,14 @@ public sealed class SaltedSecret
 	public bool Verify( char[] chars )
 	{
 		// create hash of master password for checking
-		byte[] crypt = EncryptPassword( chars );
+		byte[] hash = HashPassword( chars );
 
 		// check each byte if they are identical
-		if( crypt.Length == m_encrypt.Length )
+		if( hash.Length == m_hash.Length )
 		{
-			for( int i = 0; i < crypt.Length; i++ )
+			for( int i = 0; i < hash.Length; i++ )
 			{
-				if( crypt[i] != m_encrypt[i] )
+				if( hash[i] != m_hash[i] )
 				{
 					return false;
 				}
@@ -155,7 +155,7 @@ public sealed class SaltedSecret
 	/// </summary>
 	/// <param name="password"></param>
 	/// <returns></returns>
-	byte[] EncryptPassword( char[] password )
+	byte[] HashPassword( char[] password )
 	{
 		byte[] hashedChars = new byte[ 32 ];
 		Encoding enc = Encoding.UTF8;
@@ -191,7 +191,7 @@ public sealed class SaltedSecret
 	/// </summary>
 	/// <param name="dataFile"></param>
 	/// <returns></returns>
-	public static string ReadFirstXmlValue( string dataFile )
+	public static string ReadSalt( string dataFile )
 	{
 		string setupValue;
 
@@ -222,7 +222,7 @@ public sealed class SaltedSecret
 	/// </summary>
 	/// <param name="dataFile"></param>
 	/// <returns></returns>
-	public static string ReadSecondXmlValue( string dataFile )
+	public static string ReadHash( string dataFile )
 	{
 		string setupValue;
 

@@ -5,7 +5,7 @@ using System.Management;
 
 public sealed class Settings2
 {
-    private string accountName;
+    private string masterPassword;
     private bool startMinimized;
     private int windowLeft;
     private int windowTop;
@@ -67,14 +67,14 @@ public sealed class Settings2
         lastDataFile = value;
     }
 
-    public string GetAccountName()
+    public string GetMasterPassword()
     {
-        return accountName;
+        return masterPassword;
     }
 
-    public void SetAccountName(string value)
+    public void SetMasterPassword(string value)
     {
-        accountName = value;
+        masterPassword = value;
     }
 
     public string GetDataFilePath()

@@ -488,8 +488,8 @@ public sealed class SettingsForm : Form
 			this.textBoxOldPassword.Focus();
 			return;
 		}
-		// The new password goes to SetAccountName, then the store is saved.
-		this.profile.SetAccountName(this.textBoxNewPassword.Text);
+		// The new password goes to SetMasterPassword, then the store is saved.
+		this.profile.SetMasterPassword(this.textBoxNewPassword.Text);
 		this.store.Save();
 		this.textBoxOldPassword.Text = string.Empty;
 		this.textBoxNewPassword.Text = string.Empty;
@@ -508,8 +508,8 @@ public sealed class SettingsForm : Form
 		string hash = null;
 		try
 		{
-			salt = SaltedSecret.ReadFirstXmlValue(this.profile.GetDataFilePath());
-			hash = SaltedSecret.ReadSecondXmlValue(this.profile.GetDataFilePath());
+			salt = SaltedSecret.ReadSalt(this.profile.GetDataFilePath());
+			hash = SaltedSecret.ReadHash(this.profile.GetDataFilePath());
 			SaltedSecret secret = new SaltedSecret(salt, hash);
 			if (secret.Verify(password.ToCharArray()))
 			{

@@ -22,7 +22,7 @@ public class MasterPasswordTests
             xw.WriteElementString("Data", "AAAA");
             xw.Close();
 
-            SaltedSecret read = new SaltedSecret(SaltedSecret.ReadFirstXmlValue(file), SaltedSecret.ReadSecondXmlValue(file));
+            SaltedSecret read = new SaltedSecret(SaltedSecret.ReadSalt(file), SaltedSecret.ReadHash(file));
             Assert.True(read.Verify("master".ToCharArray()));
             Assert.False(read.Verify("other".ToCharArray()));
         }
