@@ -13,7 +13,7 @@ sealed class AboutForm : Form
 	protected Settings2 context;
 
 	// place the form in the bottom right corner when it loads
-	public bool CenterOnLoad;
+	public bool PositionBottomRightOnLoad;
 
 	// designer components
 	System.ComponentModel.IContainer components;
@@ -237,7 +237,7 @@ sealed class AboutForm : Form
 		}
 
 		// place this screen in bottom right of screen
-		if( CenterOnLoad )
+		if( PositionBottomRightOnLoad )
 		{
 			WindowPositioner.PositionBottomRight( this );
 		}

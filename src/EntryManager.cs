@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Builds the field list, then table columns, grid columns and the header menu from it, in that
-/// order. SetProfile must be called before ApplyChecks, LoadEntries, SaveEntries or
+/// order. SetProfile must be called before ApplyChecks, LoadColumnTitles, LoadColumnWidths or
 /// SaveColumnWidths.
 /// </summary>
 public sealed class EntryManager
@@ -137,7 +137,7 @@ public sealed class EntryManager
 	/// file must list these elements in the same order. On failure the titles already read stay and
 	/// the grid is not rebuilt.
 	/// </summary>
-	public void LoadEntries()
+	public void LoadColumnTitles()
 	{
 		try
 		{
@@ -182,7 +182,7 @@ public sealed class EntryManager
 	/// Copies the widths stored in the profile into the fields. SaveColumnWidths goes the other
 	/// way, from grid to profile.
 	/// </summary>
-	public void SaveEntries()
+	public void LoadColumnWidths()
 	{
 		foreach (GridColumnBase current in this.fields)
 		{

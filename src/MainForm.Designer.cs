@@ -62,10 +62,10 @@ public sealed class MainForm : Form
     private ToolStripMenuItem saveEntriesAsToolStripMenuItem1;
     private ToolStripMenuItem loadEntriesFromToolStripMenuItem1;
     private DataTable data;
-    private EntryManager uiController;
-    private EntryStore entryControl;
-    private Settings2 iOptions;
-    private bool currentHeight = true;
+    private EntryManager entryManager;
+    private EntryStore entryStore;
+    private Settings2 settings;
+    private bool expanded = true;
     private bool hidePasswordText = true;
     private string unsavedChangesMessage = StringResolver.ResolveString(1318543506);
     private string unsavedChangesCaption = StringResolver.ResolveString(1318543522);
@@ -206,7 +206,7 @@ public sealed class MainForm : Form
         this.dataGridViewEntries.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridViewEntries_CellFormatting);
         this.dataGridViewEntries.SelectionChanged += new System.EventHandler(this.dataGridViewEntries_SelectionChanged);
         this.dataGridViewEntries.MouseEnter += new System.EventHandler(this.MainForm_MouseEnter);
-        this.dataGridViewEntries.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewEntries_MouseDoubleClick);
+        this.dataGridViewEntries.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewEntries_CellContentClick);
         // 
         // toolStripMain
         // 
@@ -802,7 +802,7 @@ public sealed class MainForm : Form
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = StringResolver.ResolveString(1318543609);
         this.TopMost = true;
-        this.Load += new System.EventHandler(this.MainForm_Shown);
+        this.Load += new System.EventHandler(this.MainForm_Load);
         this.ClientSizeChanged += new System.EventHandler(this.MainForm_ClientSizeChanged);
         this.Activated += new System.EventHandler(this.MainForm_Activated);
         this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
@@ -818,24 +818,24 @@ public sealed class MainForm : Form
     }
     public Settings2 GetSettings()
     {
-        return iOptions;
+        return settings;
     }
-    public void SetSettings(Settings2 iOptions)
+    public void SetSettings(Settings2 value)
     {
-        this.iOptions = iOptions;
+        settings = value;
     }
-    private void MainForm_Shown(object sender, EventArgs e)
+    private void MainForm_Load(object sender, EventArgs e)
     {
         Initialize();
         WindowPositioner.PositionBottomRight(this);
-        uiController.SetProfile(iOptions);
-        uiController.SaveEntries();
-        TopMost = iOptions.GetShowStatusBar();
+        entryManager.SetProfile(settings);
+        entryManager.LoadColumnWidths();
+        TopMost = settings.GetShowStatusBar();
         SetMenuLabels();
-        uiController.LoadEntries();
+        entryManager.LoadColumnTitles();
         dataGridViewEntries.Refresh();
-        uiController.ApplyChecks();
-        if (currentHeight == false)
+        entryManager.ApplyChecks();
+        if (expanded == false)
         {
             ContractForm();
         }
@@ -847,52 +847,52 @@ public sealed class MainForm : Form
     }
     private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
     {
-        if (entryControl.IsDirty())
+        if (entryStore.IsDirty())
         {
             if (MessageBox.Show(unsavedChangesMessage, unsavedChangesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
             {
-                entryControl.Save();
+                entryStore.Save();
             }
         }
         if (this.WindowState == FormWindowState.Normal)
         {
-            iOptions.SetWindowWidth(this.Width);
-            iOptions.SetWindowHeight(this.Height);
-            iOptions.SetWindowLeft(this.Location.X);
-            iOptions.SetWindowTop(this.Location.Y);
+            settings.SetWindowWidth(this.Width);
+            settings.SetWindowHeight(this.Height);
+            settings.SetWindowLeft(this.Location.X);
+            settings.SetWindowTop(this.Location.Y);
         }
-        uiController.SaveColumnWidths(dataGridViewEntries);
-        iOptions.SaveSettings();
+        entryManager.SaveColumnWidths(dataGridViewEntries);
+        settings.SaveSettings();
     }
     void Initialize()
     {
         data = new DataTable(StringResolver.ResolveString(1318547429));
         dataGridViewEntries.DataSource = data;
         dataGridViewEntries.AutoGenerateColumns = false;
-        uiController = new EntryManager(dataGridViewEntries, data);
-        entryControl = new EntryStore(data, iOptions);
+        entryManager = new EntryManager(dataGridViewEntries, data);
+        entryStore = new EntryStore(data, settings);
         UpdateUndoButton();
         contextMenuItemShow.Visible = false;
         contextMenuItemHide.Visible = true;
-        entryControl.GetUndoManager().AddChangedHandler(new UndoManager.ChangedHandler(UndoAvailableHandler));
+        entryStore.GetUndoManager().AddChangedHandler(new UndoManager.ChangedHandler(UndoAvailableHandler));
     }
     void UpdateUndoButton()
     {
-        toolStripButtonUndo.Enabled = entryControl.GetUndoManager().CanUndo();
-        toolStripButtonRedo.Enabled = entryControl.GetUndoManager().CanRedo();
+        toolStripButtonUndo.Enabled = entryStore.GetUndoManager().CanUndo();
+        toolStripButtonRedo.Enabled = entryStore.GetUndoManager().CanRedo();
     }
     void UndoTriggeredHandler(object sender, EventArgs e)
     {
-        if (entryControl.GetUndoManager().CanUndo())
+        if (entryStore.GetUndoManager().CanUndo())
         {
-            entryControl.GetUndoManager().Undo();
+            entryStore.GetUndoManager().Undo();
         }
     }
     void RedoTriggeredHandler(object sender, EventArgs e)
     {
-        if (entryControl.GetUndoManager().CanRedo())
+        if (entryStore.GetUndoManager().CanRedo())
         {
-            entryControl.GetUndoManager().Redo();
+            entryStore.GetUndoManager().Redo();
         }
     }
     void UndoAvailableHandler()
@@ -936,7 +936,7 @@ public sealed class MainForm : Form
     #region TOOLSTRIP EVENTS
     private void toolStripButtonAdd_Click(object sender, EventArgs e)
     {
-        entryControl.AddEntry(this);
+        entryStore.AddEntry(this);
     }
     private void toolStripButtonEdit_Click(object sender, EventArgs e)
     {
@@ -944,7 +944,7 @@ public sealed class MainForm : Form
         {
             return;
         }
-        entryControl.EditEntry(this, Int32.Parse(GetCurrentlySelectedEntryId()));
+        entryStore.EditEntry(this, Int32.Parse(GetCurrentlySelectedEntryId()));
     }
     private void toolStripButtonDelete_Click(object sender, EventArgs e)
     {
@@ -959,7 +959,7 @@ public sealed class MainForm : Form
         passwordBox.Text = string.Empty;
         linkBox.Text = string.Empty;
         dataGridViewEntries.BeginEdit(false);
-        entryControl.DeleteEntry(Int32.Parse(currentId));
+        entryStore.DeleteEntry(Int32.Parse(currentId));
         dataGridViewEntries.EndEdit();
     }
     void contextMenuItemExit_Click(object sender, EventArgs e)
@@ -969,7 +969,7 @@ public sealed class MainForm : Form
     private void toolStripButtonAbout_Click(object sender, EventArgs e)
     {
         AboutForm aboutForm = new AboutForm();
-        aboutForm.SetContext(iOptions);
+        aboutForm.SetContext(settings);
         aboutForm.ShowDialog(this);
         aboutForm.Dispose();
     }
@@ -979,13 +979,13 @@ public sealed class MainForm : Form
     }
     private void toolStripButtonOptions_Click(object sender, EventArgs e)
     {
-        SettingsForm optionsForm = new SettingsForm(uiController);
-        optionsForm.SetProfile(iOptions);
-        optionsForm.SetStore(entryControl);
+        SettingsForm optionsForm = new SettingsForm(entryManager);
+        optionsForm.SetProfile(settings);
+        optionsForm.SetStore(entryStore);
         if (optionsForm.ShowDialog(this) == DialogResult.OK)
         {
             dataGridViewEntries.Refresh();
-            TopMost = iOptions.GetShowStatusBar();
+            TopMost = settings.GetShowStatusBar();
         }
         optionsForm.Dispose();
     }
@@ -993,7 +993,7 @@ public sealed class MainForm : Form
     {
         try
         {
-            XmlReader reader = XmlReader.Create("locale/" + iOptions.GetLastDataFile());
+            XmlReader reader = XmlReader.Create("locale/" + settings.GetLastDataFile());
             reader.ReadToFollowing("toolStripButtonAdd");
             toolStripButtonAdd.Text = reader.ReadString();
             reader.ReadToFollowing("toolStripButtonEdit");
@@ -1051,11 +1051,11 @@ public sealed class MainForm : Form
             MessageBox.Show(unlicensedMessage);
             return;
         }
-        if (entryControl.IsDirty())
+        if (entryStore.IsDirty())
         {
             if (MessageBox.Show(unsavedChangesMessage, unsavedChangesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
             {
-                entryControl.Save();
+                entryStore.Save();
             }
         }
         SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -1069,7 +1069,7 @@ public sealed class MainForm : Form
         {
             try
             {
-                entryControl.SaveToFile(saveFileDialog.FileName);
+                entryStore.SaveToFile(saveFileDialog.FileName);
                 MessageBox.Show(saveSuccessMessage + saveFileDialog.FileName);
             }
             catch (Exception exceptionSaveEntriesAs)
@@ -1085,11 +1085,11 @@ public sealed class MainForm : Form
             MessageBox.Show(unlicensedMessage);
             return;
         }
-        if (entryControl.IsDirty())
+        if (entryStore.IsDirty())
         {
             if (MessageBox.Show(unsavedChangesMessage, unsavedChangesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
             {
-                entryControl.Save();
+                entryStore.Save();
             }
         }
         OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -1113,20 +1113,20 @@ public sealed class MainForm : Form
             salt = SaltedSecret.ReadSalt(filePath);
             hash = SaltedSecret.ReadHash(filePath);
             SaltedSecret secret = new SaltedSecret(salt, hash);
-            if (secret.Verify(iOptions.GetMasterPassword().ToCharArray()))
+            if (secret.Verify(settings.GetMasterPassword().ToCharArray()))
             {
-                entryControl.LoadFromFile(iOptions.GetMasterPassword(), filePath);
-                entryControl.SetDirty(true);
+                entryStore.LoadFromFile(settings.GetMasterPassword(), filePath);
+                entryStore.SetDirty(true);
             }
             else
             {
                 PasswordPromptForm passwordWindow = new PasswordPromptForm();
-                passwordWindow.SetSettings(iOptions);
+                passwordWindow.SetSettings(settings);
                 if (passwordWindow.ShowDialog() == DialogResult.OK)
                 {
-                    iOptions.SetMasterPassword(passwordWindow.GetEnteredPassword());
-                    entryControl.LoadFromFile(iOptions.GetMasterPassword(), filePath);
-                    entryControl.SetDirty(true);
+                    settings.SetMasterPassword(passwordWindow.GetEnteredPassword());
+                    entryStore.LoadFromFile(settings.GetMasterPassword(), filePath);
+                    entryStore.SetDirty(true);
                 }
                 else
                 {
@@ -1147,7 +1147,7 @@ public sealed class MainForm : Form
     }
     private void MainForm_Activated(object sender, EventArgs e)
     {
-        ShowInTaskbar = iOptions.IsReadOnly();
+        ShowInTaskbar = settings.IsReadOnly();
     }
     private void MainForm_ClientSizeChanged(object sender, EventArgs e)
     {
@@ -1172,7 +1172,7 @@ public sealed class MainForm : Form
         Height = Height + rowAmount;
         Top = Top - rowAmount;
         dataGridViewEntries.Visible = true;
-        currentHeight = true;
+        expanded = true;
     }
     void ContractForm()
     {
@@ -1180,11 +1180,11 @@ public sealed class MainForm : Form
         Height = MinimumSize.Height;
         Top = bottomPosition - MinimumSize.Height;
         dataGridViewEntries.Visible = false;
-        currentHeight = false;
+        expanded = false;
     }
     private void toolStripButtonPopupShow_Click(object sender, EventArgs e)
     {
-        if (currentHeight)
+        if (expanded)
         {
             ContractForm();
         }
@@ -1199,7 +1199,7 @@ public sealed class MainForm : Form
     {
         if (dataGridViewEntries.Columns[e.ColumnIndex].DataPropertyName == "Password")
         {
-            if (iOptions.GetShowToolbar())
+            if (settings.GetShowToolbar())
             {
                 e.Value = StringResolver.ResolveString(1318547331);
                 e.FormattingApplied = true;
@@ -1377,7 +1377,7 @@ public sealed class MainForm : Form
         }
     }
 
-    private void dataGridViewEntries_MouseDoubleClick(object sender, DataGridViewCellEventArgs e)
+    private void dataGridViewEntries_CellContentClick(object sender, DataGridViewCellEventArgs e)
     {
         if (e.RowIndex == -1)
         {

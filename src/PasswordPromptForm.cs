@@ -14,8 +14,8 @@ public sealed class PasswordPromptForm : Form {
     private Button cancelButton;
     private Button okButton;
     private PictureBox iconPictureBox;
-    private string warningMessage = StringResolver.ResolveString(1318550057);
-    private string warningTitle = StringResolver.ResolveString(1318549978);
+    private string warningTitle = StringResolver.ResolveString(1318550057);
+    private string warningMessage = StringResolver.ResolveString(1318549978);
 
     protected override void Dispose(bool disposing) {
         if (disposing && components != null) {
@@ -61,8 +61,8 @@ public sealed class PasswordPromptForm : Form {
             if (secret.Verify(enteredPassword.ToCharArray())) {
                 DialogResult = DialogResult.OK;
             } else {
-                messageForm.SetTitle(warningMessage);
-                messageForm.SetMessage(warningTitle);
+                messageForm.SetTitle(warningTitle);
+                messageForm.SetMessage(warningMessage);
                 messageForm.ShowDialog();
                 passwordTextBox.Focus();
                 passwordTextBox.SelectAll();
@@ -76,9 +76,9 @@ public sealed class PasswordPromptForm : Form {
         try {
             XmlReader reader = XmlReader.Create(StringResolver.ResolveString(1318549155) + settings.GetLastDataFile());
             reader.ReadToFollowing(StringResolver.ResolveString(1318550000));
-            warningTitle = reader.ReadString();
-            reader.ReadToFollowing(StringResolver.ResolveString(1318549991));
             warningMessage = reader.ReadString();
+            reader.ReadToFollowing(StringResolver.ResolveString(1318549991));
+            warningTitle = reader.ReadString();
             reader.ReadToFollowing(StringResolver.ResolveString(1318549899));
             promptLabel.Text = reader.ReadString();
             reader.ReadToFollowing(StringResolver.ResolveString(1318548405));

@@ -70,7 +70,7 @@ static class Program
 	{
 		AboutForm welcomeForm = new AboutForm();
 		welcomeForm.SetContext( appData );
-		welcomeForm.CenterOnLoad = true;
+		welcomeForm.PositionBottomRightOnLoad = true;
 		if( welcomeForm.ShowDialog() == System.Windows.Forms.DialogResult.OK )
 		{
 			return true;
