@@ -12,35 +12,35 @@ public class DataEntryForm : Form
 {
     private IContainer components;
 
-    protected TextBox KeyBox;
+    protected TextBox AccountBox;
     private Button okButton;
     private Button cancelButton;
-    protected TextBox FirstValueBox;
-    protected TextBox SecondValueBox;
-    protected TextBox ThirdValueBox;
-    private Label keyLabel;
-    private Label firstValueLabel;
-    private Label secondValueLabel;
-    private Label thirdValueLabel;
-    private Label fourthValueLabel;
-    protected TextBox FourthValueBox;
+    protected TextBox AccountIDBox;
+    protected TextBox LoginBox;
+    protected TextBox PasswordBox;
+    private Label accountLabel;
+    private Label accountIDLabel;
+    private Label loginLabel;
+    private Label passwordLabel;
+    private Label webSiteLabel;
+    protected TextBox WebSiteBox;
 
     protected DataRow Row;
-    protected Settings2 Item;
+    protected Settings2 Settings;
 
     public DataEntryForm()
     {
         InitializeComponent();
-        KeyBox.Focus();
+        AccountBox.Focus();
     }
 
-    protected override void Dispose(bool flag)
+    protected override void Dispose(bool disposing)
     {
-        if (flag && (components != null))
+        if (disposing && (components != null))
         {
             components.Dispose();
         }
-        base.Dispose(flag);
+        base.Dispose(disposing);
     }
 
     protected static readonly AccountField[] Columns = new AccountField[]
@@ -54,20 +54,20 @@ public class DataEntryForm : Form
 
     private void InitializeComponent()
     {
-        keyLabel = new Label();
-        firstValueLabel = new Label();
-        secondValueLabel = new Label();
-        thirdValueLabel = new Label();
-        fourthValueLabel = new Label();
-        KeyBox = new TextBox();
-        FirstValueBox = new TextBox();
-        SecondValueBox = new TextBox();
-        ThirdValueBox = new TextBox();
-        FourthValueBox = new TextBox();
+        accountLabel = new Label();
+        accountIDLabel = new Label();
+        loginLabel = new Label();
+        passwordLabel = new Label();
+        webSiteLabel = new Label();
+        AccountBox = new TextBox();
+        AccountIDBox = new TextBox();
+        LoginBox = new TextBox();
+        PasswordBox = new TextBox();
+        WebSiteBox = new TextBox();
         okButton = new Button();
         cancelButton = new Button();
         SuspendLayout();
-        Label[] labels = new Label[] { keyLabel, firstValueLabel, secondValueLabel, thirdValueLabel, fourthValueLabel };
+        Label[] labels = new Label[] { accountLabel, accountIDLabel, loginLabel, passwordLabel, webSiteLabel };
         TextBox[] boxes = GetBoxes();
         for (int i = 0; i < boxes.Length; i++)
         {
@@ -80,7 +80,7 @@ public class DataEntryForm : Form
             Controls.Add(labels[i]);
             Controls.Add(boxes[i]);
         }
-        ThirdValueBox.UseSystemPasswordChar = true;
+        PasswordBox.UseSystemPasswordChar = true;
         okButton.Location = new Point(114, 146);
         okButton.Name = "okButton";
         okButton.Size = new Size(75, 23);
@@ -114,12 +114,12 @@ public class DataEntryForm : Form
 
     protected TextBox[] GetBoxes()
     {
-        return new TextBox[] { KeyBox, FirstValueBox, SecondValueBox, ThirdValueBox, FourthValueBox };
+        return new TextBox[] { AccountBox, AccountIDBox, LoginBox, PasswordBox, WebSiteBox };
     }
 
     public void SetSettings(Settings2 value)
     {
-        Item = value;
+        Settings = value;
     }
 
     public void SetRow(DataRow value)

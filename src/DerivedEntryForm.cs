@@ -14,13 +14,13 @@ public sealed class DerivedEntryForm : DataEntryForm
         InitializeComponent();
     }
 
-    protected override void Dispose(bool flag)
+    protected override void Dispose(bool disposing)
     {
-        if (flag && (components != null))
+        if (disposing && (components != null))
         {
             components.Dispose();
         }
-        base.Dispose(flag);
+        base.Dispose(disposing);
     }
 
     private void InitializeComponent()

@@ -6,16 +6,16 @@ public abstract class GridColumnBase : IGridBindable
 {
     protected DataGridViewColumn GridColumn;
     protected ToolStripMenuItem MenuItem;
-    protected AccountField SourceDescriptor;
+    protected AccountField Field;
     protected string TitleText;
     protected string DataTypeName = StringResolver.ResolveString(1318549878);
     protected bool VisibleFlag = true;
     protected bool SyncEnabled = true;
-    protected int DefaultWidth = 100;
+    protected int Width = 100;
 
     public GridColumnBase(AccountField valueEnum)
     {
-        SourceDescriptor = valueEnum;
+        Field = valueEnum;
         TitleText = GetDefaultTitle(valueEnum);
         MenuItem = new ToolStripMenuItem();
         MenuItem.CheckStateChanged += new System.EventHandler(OnMenuItemCheckStateChanged);
@@ -23,12 +23,12 @@ public abstract class GridColumnBase : IGridBindable
 
     public int GetWidth()
     {
-        return DefaultWidth;
+        return Width;
     }
 
     public void SetWidth(int width)
     {
-        DefaultWidth = width;
+        Width = width;
     }
 
     public bool IsSyncEnabled()
@@ -48,7 +48,7 @@ public abstract class GridColumnBase : IGridBindable
 
     public AccountField GetField()
     {
-        return SourceDescriptor;
+        return Field;
     }
 
     public string GetTitleText()
@@ -65,7 +65,7 @@ public abstract class GridColumnBase : IGridBindable
     {
         MenuItem.Checked = VisibleFlag;
         MenuItem.CheckOnClick = true;
-        MenuItem.Name = SourceDescriptor.ToString();
+        MenuItem.Name = Field.ToString();
         MenuItem.Text = TitleText;
         return MenuItem;
     }
@@ -93,7 +93,7 @@ public abstract class GridColumnBase : IGridBindable
     public virtual void Bind(DataColumnCollection column)
     {
         DataColumn col = new DataColumn();
-        col.ColumnName = SourceDescriptor.ToString();
+        col.ColumnName = Field.ToString();
         col.DataType = Type.GetType(DataTypeName);
         column.Add(col);
     }
@@ -101,8 +101,8 @@ public abstract class GridColumnBase : IGridBindable
     public virtual void Bind(DataGridView dgv)
     {
         GridColumn = new DataGridViewTextBoxColumn();
-        GridColumn.DataPropertyName = SourceDescriptor.ToString();
-        GridColumn.Name = SourceDescriptor.ToString();
+        GridColumn.DataPropertyName = Field.ToString();
+        GridColumn.Name = Field.ToString();
         GridColumn.HeaderText = TitleText;
         GridColumn.Visible = VisibleFlag;
         GridColumn.Width = GetWidth();

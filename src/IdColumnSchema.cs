@@ -13,8 +13,8 @@ internal sealed class IdColumnSchema : GridColumnBase
     public override void Bind(System.Data.DataColumnCollection c)
     {
         base.Bind(c);
-        c[SourceDescriptor.ToString()].AutoIncrement = true;
-        c[SourceDescriptor.ToString()].DataType = System.Type.GetType(DataTypeName);
+        c[Field.ToString()].AutoIncrement = true;
+        c[Field.ToString()].DataType = System.Type.GetType(DataTypeName);
     }
 
     public override System.Windows.Forms.ToolStripMenuItem CreateMenuItem()

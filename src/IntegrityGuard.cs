@@ -18,7 +18,7 @@ internal static class IntegrityGuard {
         KeyState syncRoot;
         Monitor.Enter((object) (syncRoot = keyState));
         try {
-            key = keyState.pe();
+            key = keyState.GetKey();
             if (key == 0L) {
                 Assembly assembly = Assembly.GetExecutingAssembly();
                 List<byte> buffer = new List<byte>();
@@ -37,7 +37,7 @@ internal static class IntegrityGuard {
                 }
                 buffer.AddRange(Encoding.Unicode.GetBytes(name.Name));
                 int ownToken = GetMetadataToken(typeof(IntegrityGuard));
-                int markerToken = TokenMarkerOne.pi();
+                int markerToken = TokenMarkerOne.GetToken();
                 buffer.Add((byte) (ownToken >> 24));
                 buffer.Add((byte) (markerToken >> 16));
                 buffer.Add((byte) (ownToken >> 8));
@@ -59,7 +59,7 @@ internal static class IntegrityGuard {
                 hash += hash << 30;
                 key = (long) hash;
                 key ^= 1170261934921171542L;
-                keyState.pe(key);
+                keyState.SetKey(key);
             }
         } finally {
             Monitor.Exit((object) syncRoot);
@@ -98,20 +98,20 @@ internal static class IntegrityGuard {
     }
 
     private sealed class KeyState {
-        private int pc;
-        private int pd;
+        private int low;
+        private int high;
 
         internal KeyState() {
-            pe(0L);
+            SetKey(0L);
         }
 
-        internal long pe() {
-            return (long) (uint) pc | (long) pd << 32;
+        internal long GetKey() {
+            return (long) (uint) low | (long) high << 32;
         }
 
-        internal void pe(long key) {
-            pc = (int) key;
-            pd = (int) (key >> 32);
+        internal void SetKey(long key) {
+            low = (int) key;
+            high = (int) (key >> 32);
         }
     }
 
@@ -119,7 +119,7 @@ internal static class IntegrityGuard {
         public TokenMarkerOne() {
         }
 
-        internal static int pi() {
+        internal static int GetToken() {
             return GetMetadataToken(typeof(TokenMarkerOne));
         }
     }

@@ -27,8 +27,8 @@ sealed class LinkColumnBuilder : GridColumnBase
 		// set the state of the column
 		columnDefinition.Visible = VisibleFlag;
 		columnDefinition.HeaderText = TitleText;
-		columnDefinition.DataPropertyName = SourceDescriptor.ToString();
-		columnDefinition.Name = SourceDescriptor.ToString();
+		columnDefinition.DataPropertyName = Field.ToString();
+		columnDefinition.Name = Field.ToString();
 
 		// appearance
 		columnDefinition.ActiveLinkColor = Color.White;

@@ -24,13 +24,13 @@ public sealed class PasswordChangeForm : Form
         passwordBox.Text = string.Empty;
     }
 
-    protected override void Dispose(bool flag)
+    protected override void Dispose(bool disposing)
     {
-        if (flag && (components != null))
+        if (disposing && (components != null))
         {
             components.Dispose();
         }
-        base.Dispose(flag);
+        base.Dispose(disposing);
     }
 
     private void InitializeComponent()

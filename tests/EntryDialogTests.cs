@@ -5,7 +5,7 @@ using Xunit;
 
 public class EntryDialogTests
 {
-    private static readonly string[] BoxNames = { "KeyBox", "FirstValueBox", "SecondValueBox", "ThirdValueBox", "FourthValueBox" };
+    private static readonly string[] BoxNames = { "AccountBox", "AccountIDBox", "LoginBox", "PasswordBox", "WebSiteBox" };
     private static readonly string[] Columns = { "Account", "AccountID", "Login", "Password", "WebSite" };
 
     private static DataTable NewTable()
