@@ -129,13 +129,11 @@ public sealed class EntryStore
 
         try
         {
-            Stream testMS = new MemoryStream();
+            Stream encrypted = ReadContainer(file);
 
-            testMS = ReadContainer(file);
+            encrypted.Position = 0;
 
-            testMS.Position = 0;
-
-            Stream dStream = protector.Decrypt(testMS);
+            Stream dStream = protector.Decrypt(encrypted);
 
             table.Clear();
             incomplete = true;
@@ -148,7 +146,7 @@ public sealed class EntryStore
 
             dStream.Close();
 
-            testMS.Close();
+            encrypted.Close();
         }
         catch (Exception ex)
         {

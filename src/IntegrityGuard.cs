@@ -16,7 +16,7 @@ internal static class IntegrityGuard {
         }
         long key;
         KeyState syncRoot;
-        Monitor.Enter((object) (syncRoot = keyState));
+        Monitor.Enter(syncRoot = keyState);
         try {
             key = keyState.GetKey();
             if (key == 0L) {
@@ -62,7 +62,7 @@ internal static class IntegrityGuard {
                 keyState.SetKey(key);
             }
         } finally {
-            Monitor.Exit((object) syncRoot);
+            Monitor.Exit(syncRoot);
         }
         return key;
     }

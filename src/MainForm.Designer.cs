@@ -949,7 +949,7 @@ public sealed class MainForm : Form
     private void toolStripButtonDelete_Click(object sender, EventArgs e)
     {
         string currentId = GetCurrentlySelectedEntryId();
-        if (GetCurrentlySelectedEntryId() == string.Empty)
+        if (currentId == string.Empty)
         {
             return;
         }

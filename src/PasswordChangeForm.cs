@@ -70,7 +70,7 @@ public sealed class PasswordChangeForm : Form
         confirmLabel.TabIndex = 11;
         confirmLabel.Text = StringResolver.ResolveString(1318548686);
         cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        cancelButton.Image = (System.Drawing.Image)Resources2.BitmapResource04();
+        cancelButton.Image = Resources2.BitmapResource04();
         cancelButton.ImageAlign = System.Drawing.ContentAlignment.TopRight;
         cancelButton.Location = new System.Drawing.Point(180, 99);
         cancelButton.Name = StringResolver.ResolveString(1318549473);
@@ -78,14 +78,14 @@ public sealed class PasswordChangeForm : Form
         cancelButton.TabIndex = 4;
         cancelButton.Text = StringResolver.ResolveString(1318549396);
         cancelButton.UseVisualStyleBackColor = true;
-        pictureBox.Image = (System.Drawing.Image)Resources2.BitmapResource18();
+        pictureBox.Image = Resources2.BitmapResource18();
         pictureBox.InitialImage = ((System.Drawing.Image)(resources.GetObject(StringResolver.ResolveString(1318548714))));
         pictureBox.Location = new System.Drawing.Point(11, 12);
         pictureBox.Name = StringResolver.ResolveString(1318548617);
         pictureBox.Size = new System.Drawing.Size(55, 50);
         pictureBox.TabIndex = 9;
         pictureBox.TabStop = false;
-        goButton.Image = (System.Drawing.Image)Resources2.BitmapResource11();
+        goButton.Image = Resources2.BitmapResource11();
         goButton.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
         goButton.Location = new System.Drawing.Point(99, 99);
         goButton.Name = StringResolver.ResolveString(1318549449);

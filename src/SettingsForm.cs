@@ -97,7 +97,7 @@ public sealed class SettingsForm : Form
 		this.tabPageDataFile.SuspendLayout();
 		base.SuspendLayout();
 		this.buttonOK.DialogResult = DialogResult.OK;
-		this.buttonOK.Image = (Image)Resources2.BitmapResource11();
+		this.buttonOK.Image = Resources2.BitmapResource11();
 		this.buttonOK.ImageAlign = ContentAlignment.MiddleRight;
 		this.buttonOK.Location = new Point(151, 215);
 		this.buttonOK.Name = "buttonOK";
@@ -107,7 +107,7 @@ public sealed class SettingsForm : Form
 		this.buttonOK.UseVisualStyleBackColor = true;
 		this.buttonOK.Click += new System.EventHandler(this.OnOkClick);
 		this.buttonCancel.DialogResult = DialogResult.Cancel;
-		this.buttonCancel.Image = (Image)Resources2.BitmapResource04();
+		this.buttonCancel.Image = Resources2.BitmapResource04();
 		this.buttonCancel.ImageAlign = ContentAlignment.MiddleRight;
 		this.buttonCancel.Location = new Point(232, 215);
 		this.buttonCancel.Name = "buttonCancel";
@@ -197,7 +197,7 @@ public sealed class SettingsForm : Form
 		this.checkBoxColumnSize.TabIndex = 2;
 		this.checkBoxColumnSize.Text = "Оставлять размеры колонок при закрытии формы";
 		this.checkBoxColumnSize.UseVisualStyleBackColor = true;
-		this.buttonColumn.Image = (Image)Resources2.BitmapResource11();
+		this.buttonColumn.Image = Resources2.BitmapResource11();
 		this.buttonColumn.ImageAlign = ContentAlignment.MiddleRight;
 		this.buttonColumn.Location = new Point(206, 142);
 		this.buttonColumn.Name = "buttonColumn";
@@ -228,7 +228,7 @@ public sealed class SettingsForm : Form
 		this.tabPagePassword.Text = "Пароль";
 		this.tabPagePassword.UseVisualStyleBackColor = true;
 		this.tabPagePassword.Enter += new System.EventHandler(this.OnPasswordPageEnter);
-		this.buttonPassword.Image = (Image)Resources2.BitmapResource11();
+		this.buttonPassword.Image = Resources2.BitmapResource11();
 		this.buttonPassword.ImageAlign = ContentAlignment.MiddleRight;
 		this.buttonPassword.Location = new Point(206, 142);
 		this.buttonPassword.Name = "buttonPassword";
@@ -283,7 +283,7 @@ public sealed class SettingsForm : Form
 		this.tabPageDataFile.TabIndex = 4;
 		this.tabPageDataFile.Text = "База данных";
 		this.tabPageDataFile.UseVisualStyleBackColor = true;
-		this.buttonDataFile.Image = (Image)Resources2.BitmapResource11();
+		this.buttonDataFile.Image = Resources2.BitmapResource11();
 		this.buttonDataFile.ImageAlign = ContentAlignment.MiddleRight;
 		this.buttonDataFile.Location = new Point(206, 142);
 		this.buttonDataFile.Name = "buttonDataFile";
@@ -426,12 +426,11 @@ public sealed class SettingsForm : Form
 		System.IO.DirectoryInfo directory = new System.IO.DirectoryInfo(".");
 		System.IO.FileInfo[] files = directory.GetFiles("*.data");
 		int index = 0;
-		System.IO.FileInfo[] array = files;
 		string[] parts;
 		string currentName;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < files.Length; i++)
 		{
-			System.IO.FileInfo file = array[i];
+			System.IO.FileInfo file = files[i];
 			parts = file.Name.Split(new char[]
 			{
 				'.'

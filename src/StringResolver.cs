@@ -19,7 +19,7 @@ internal static class StringResolver {
   [MethodImpl(MethodImplOptions.NoInlining)]
   internal static string ResolveString(int id) {
     Dictionary < int, string > syncRoot;
-    Monitor.Enter ((object) (syncRoot = StringResolver.cache));
+    Monitor.Enter (syncRoot = StringResolver.cache);
     try {
       string value;
       int seedValue;
@@ -159,7 +159,7 @@ internal static class StringResolver {
       return value;
     }
     finally {
-      Monitor.Exit ((object) syncRoot);
+      Monitor.Exit (syncRoot);
     }
   }
 
