@@ -64,7 +64,7 @@ public sealed class EntryStore
 
             byte[] buffer = new byte[64];
             int num;
-            while ((num = stream.Read(buffer, 0, 64)) > 0)
+            while ((num = stream.Read(buffer, 0, buffer.Length)) > 0)
             {
                 xw.WriteBase64(buffer, 0, num);
             }
@@ -82,7 +82,7 @@ public sealed class EntryStore
             reader.ReadToFollowing(StringResolver.ResolveString(1318550019));
             byte[] array = new byte[64];
             int num;
-            while ((num = reader.ReadElementContentAsBase64(array, 0, 64)) > 0)
+            while ((num = reader.ReadElementContentAsBase64(array, 0, array.Length)) > 0)
             {
                 result.Write(array, 0, num);
             }
@@ -182,7 +182,7 @@ public sealed class EntryStore
         }
     }
 
-    public void EditEntry(Form f, int value)
+    public void EditEntry(Form f, int id)
     {
         DerivedEntryForm form = new DerivedEntryForm();
         form.SetSettings(settings);
@@ -192,7 +192,7 @@ public sealed class EntryStore
             {
                 continue;
             }
-            if (row[StringResolver.ResolveString(1318548393)].ToString() == value.ToString())
+            if (row[StringResolver.ResolveString(1318548393)].ToString() == id.ToString())
             {
                 form.SetRow(row);
             }
@@ -202,7 +202,7 @@ public sealed class EntryStore
             return;
         }
 
-        RowSnapshot snapshot = new RowSnapshot(table, value);
+        RowSnapshot snapshot = new RowSnapshot(table, id);
 
         form.ShowDialog(f);
 
@@ -214,9 +214,9 @@ public sealed class EntryStore
         }
     }
 
-    public void DeleteEntry(int value)
+    public void DeleteEntry(int id)
     {
-        DeleteRowAction action = new DeleteRowAction(table, value);
+        DeleteRowAction action = new DeleteRowAction(table, id);
 
         foreach (DataRow row in table.Rows)
         {
@@ -224,7 +224,7 @@ public sealed class EntryStore
             {
                 continue;
             }
-            if (row[StringResolver.ResolveString(1318548393)].ToString() == value.ToString())
+            if (row[StringResolver.ResolveString(1318548393)].ToString() == id.ToString())
             {
                 row.Delete();
                 table.AcceptChanges();
