@@ -1,7 +1,7 @@
 internal sealed class DefaultGridColumn : GridColumnBase
 {
-    public DefaultGridColumn(AccountField valueEnum)
-        : base(valueEnum)
+    public DefaultGridColumn(AccountField field)
+        : base(field)
     {
     }
 }

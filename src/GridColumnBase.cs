@@ -13,10 +13,10 @@ public abstract class GridColumnBase : IGridBindable
     protected bool SyncEnabled = true;
     protected int Width = 100;
 
-    public GridColumnBase(AccountField valueEnum)
+    public GridColumnBase(AccountField field)
     {
-        Field = valueEnum;
-        TitleText = GetDefaultTitle(valueEnum);
+        Field = field;
+        TitleText = GetDefaultTitle(field);
         MenuItem = new ToolStripMenuItem();
         MenuItem.CheckStateChanged += new System.EventHandler(OnMenuItemCheckStateChanged);
     }
@@ -70,9 +70,9 @@ public abstract class GridColumnBase : IGridBindable
         return MenuItem;
     }
 
-    private string GetDefaultTitle(AccountField colType)
+    private string GetDefaultTitle(AccountField field)
     {
-        return colType.ToString();
+        return field.ToString();
     }
 
     protected void OnBindingComplete(object o, DataGridViewBindingCompleteEventArgs args)
